@@ -4,6 +4,9 @@ using UnityEngine;
 [Serializable]
 public partial class CT01_AnimationSpriteSheet : MonoBehaviour
 {
+    public int uvX, uvY;
+    public float fps;
+
     public CT01_AnimationSpriteSheet()
     {
         this.uvX = 4;
