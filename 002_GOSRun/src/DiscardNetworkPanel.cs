@@ -1,0 +1,6 @@
+/// <summary>
+/// The notice that the network was lost; its Close button dismisses it.
+/// </summary>
+public class DiscardNetworkPanel : BasePanel
+{
+}
