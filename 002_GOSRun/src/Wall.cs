@@ -12,6 +12,15 @@ public class Wall : DispatcherObject
     private int     m_rowCount;
     private bool    m_isShow;
 
+    /// <summary>
+    /// A wall stays hidden until the cave initializes it.
+    /// </summary>
+    public override void Awake()
+    {
+        base.Awake();
+        this.HideWall();
+    }
+
     public bool IsShow()
     {
         return this.m_isShow;
