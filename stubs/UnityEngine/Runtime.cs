@@ -30,7 +30,7 @@ namespace UnityEngine
     {
         public static string loadedLevelName { get; internal set; } = string.Empty;
         public static string LastOpenedURL { get; private set; }
-        public static bool IsQuit { get; private set; }
+        public static bool IsQuit { get; internal set; }
 
         public static void OpenURL(string _url)
         {

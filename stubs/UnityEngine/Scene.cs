@@ -32,6 +32,7 @@ namespace UnityEngine
             s_calls.Clear();
             Time.time = 0f;
             Application.loadedLevelName = _levelName;
+            Application.IsQuit = false;
         }
 
         /// <summary>One frame: Start where it has not run, Update, due Invokes, then the destroyed objects leave.</summary>
