@@ -57,7 +57,7 @@ public class iTween : MonoBehaviour
 
     public static void Stop(GameObject _target)
     {
-        foreach (iTween tween in _target.Components.OfType<iTween>())
+        foreach (iTween tween in _target.GetComponents<iTween>())
         {
             tween.stop();
         }

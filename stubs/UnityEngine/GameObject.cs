@@ -47,7 +47,6 @@ namespace UnityEngine
         public GameObject gameObject => this;
         public bool activeSelf => m_activeSelf;
         public bool activeInHierarchy => m_activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
-        internal IEnumerable<Component> Components => m_components.ToArray();
 
         public static GameObject Find(string _name)
         {
@@ -103,6 +102,11 @@ namespace UnityEngine
             return m_components.FirstOrDefault(_type.IsInstanceOfType);
         }
 
+        public T[] GetComponents<T>() where T : class
+        {
+            return m_components.OfType<T>().ToArray();
+        }
+
         public T GetComponentInChildren<T>() where T : class
         {
             return GetComponentsInChildren<T>().FirstOrDefault();
@@ -126,7 +130,7 @@ namespace UnityEngine
         /// <summary>Calls the named method, at any access level, on every component of the object.</summary>
         public void SendMessage(string _methodName, object _value = null)
         {
-            foreach (Component component in Components)
+            foreach (Component component in GetComponents<Component>())
             {
                 Scene.Call(component, _methodName, _value);
             }
@@ -142,7 +146,7 @@ namespace UnityEngine
                     child.gameObject.activate();
                 }
             }
-            foreach (Behaviour behaviour in Components.OfType<Behaviour>())
+            foreach (Behaviour behaviour in GetComponents<Behaviour>())
             {
                 behaviour.Enable();
             }

@@ -42,7 +42,7 @@ namespace UnityEngine
             Time.time += _deltaTime;
 
             Behaviour[] behaviours = s_objects.Where(obj => obj.activeInHierarchy)
-                .SelectMany(obj => obj.Components.OfType<Behaviour>()).ToArray();
+                .SelectMany(obj => obj.GetComponents<Behaviour>()).ToArray();
             foreach (Behaviour behaviour in behaviours.Where(b => !b.m_isStarted))
             {
                 behaviour.m_isStarted = true;
