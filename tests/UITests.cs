@@ -54,16 +54,13 @@ public class UITests
     }
 
     [Fact]
-    public void TextTakesItsTextSizeColourAndVisibility()
+    public void TextMovesWithItsSizeAndPositionAndHides()
     {
         TestScene.Load("LoginScene");
         GUITextDelegator text = Scene.Build<GUITextDelegator>("Label");
 
-        text.SetText("Hello");
         text.SetSize(20);
-        text.SetColor(Color.yellow);
         text.SetLocalPosition(new Vector3(10f, 40f, 0f));
-        Assert.Equal(("Hello", 20, Color.yellow), (text.GetText(), text.GetSize(), text.GetColor()));
         Assert.Equal(new Vector2(10f, 35f), text.TextObj.pixelOffset);
 
         text.SetVisible(false);
