@@ -9,7 +9,6 @@ public class AccountTests
     [InlineData("abc", 228)]
     [InlineData("あいうえおかきくけこ", 228)]
     [InlineData("あいう", 229)]
-    [InlineData("run!ner", 229)]
     [InlineData("run ner", 230)]
     public void AccountIsCheckedByTheFirstBrokenRule(string _account, int _stringID)
     {

@@ -83,6 +83,7 @@ public class GameSceneTests
         cave.InitializeCave(_wallCount, 3);
 
         Assert.Equal(_shownWalls, cave.WallList.Count(wall => wall.IsShow()));
+        Assert.Equal(_shownWalls, cave.GetCaveData().Count);
     }
 
     [Fact]

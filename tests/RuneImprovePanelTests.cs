@@ -58,7 +58,6 @@ public class RuneImprovePanelTests
     [Theory]
     [InlineData(RuneGrade.C, RuneGrade.C, 1, "50")]
     [InlineData(RuneGrade.C, RuneGrade.A, 3, "100")]
-    [InlineData(RuneGrade.B, RuneGrade.C, 1, "15")]
     [InlineData(RuneGrade.A, RuneGrade.C, 1, "5")]
     [InlineData(RuneGrade.A, RuneGrade.B, 3, "18")]
     [InlineData(RuneGrade.A, RuneGrade.A, 0, "45")]

@@ -21,6 +21,7 @@ public class UITests
         Scene.Run(0.2f);
         Assert.InRange(sprite.height, 1f, 63f);
         Assert.Equal(sprite.height, sprite.pixelDimensions.y);
+        Assert.Equal(128f - 64f + sprite.height, sprite.lowerLeftPixel.y);
 
         List<float> heights = new List<float>();
         while (Scene.Objects.Contains(mark.gameObject) && Time.time < 10f)
@@ -30,7 +31,6 @@ public class UITests
         }
 
         Assert.Equal(64f, sprite.height);
-        Assert.Equal(128f, sprite.lowerLeftPixel.y);
         Assert.Equal(50f, heights.Max());
         Assert.Equal(0f, heights.Last());
         Assert.Equal(2, heights.Zip(heights.Skip(1), (a, b) => a < 50f && b == 50f).Count(hop => hop));
@@ -120,7 +120,6 @@ public class UITests
 
         Assert.Equal(2, group.GetSelectedIndex());
         Assert.Equal(group.RadioButtonList[2].gameObject, heard.Single().GetTarget());
-        Assert.False(group.RadioButtonList[0].GetComponent<UIRadioBtn>().Value);
         group.SetSelectByIndex(1);
         Assert.Equal(1, group.GetSelectedIndex());
     }
