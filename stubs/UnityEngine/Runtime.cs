@@ -78,7 +78,6 @@ namespace UnityEngine
                 case ".txt":
                     return new TextAsset { name = name, text = File.ReadAllText(file) };
                 case ".wav":
-                case ".ogg":
                     return new AudioClip { name = name };
             }
             return null;
@@ -114,11 +113,8 @@ namespace UnityEngine
 
     public class AudioSource : Behaviour
     {
-        public AudioClip LastPlayedClip { get; private set; }
-
         public void PlayOneShot(AudioClip _clip)
         {
-            LastPlayedClip = _clip;
             Debug.Log("PlayOneShot " + _clip.name);
         }
     }
