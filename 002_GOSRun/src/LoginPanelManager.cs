@@ -158,7 +158,9 @@ public class LoginPanelManager : DispatcherObject
 		m_openedPanel.RemoveEventListener("close", onClosePanel);
 		// The types that did not fire during this open are unhooked too, so a later open forwards each once.
 		foreach (string type in new[] { "opened", "update", "change", "confirm", "cancel" })
+		{
 			m_openedPanel.RemoveEventListener(type, onEvent);
+		}
 		
 		m_hasOpenedPanel = false;
 		DispatchEvent(new BaseEvent("close", gameObject));

@@ -1,6 +1,6 @@
-using System;
 using System.Linq;
 using GOSRun;
+using UnityEngine;
 
 /// <summary>
 /// One side of the cave: a row of tiles along its local x axis, one unit apart.
@@ -32,7 +32,7 @@ public class Wall : DispatcherObject
     /// </summary>
     public void InitializeWall(int _rowCount)
     {
-        this.m_rowCount = Math.Min(_rowCount, this.TileList.Length);
+        this.m_rowCount = Mathf.Min(_rowCount, this.TileList.Length);
         this.m_isShow   = true;
         this.gameObject.SetActive(true);
 
@@ -41,7 +41,7 @@ public class Wall : DispatcherObject
             Tile tile   = this.TileList[i];
             tile.gameObject.SetActive(i < this.m_rowCount);
             tile.Type   = TileType.Normal;
-            tile.transform.localPosition    = new UnityEngine.Vector3(i - (this.m_rowCount - 1) * 0.5f, 0f, 0f);
+            tile.transform.localPosition    = new Vector3(i - (this.m_rowCount - 1) * 0.5f, 0f, 0f);
         }
 
         this.DispatchEvent( new BaseEvent("initialize", this.gameObject) );
