@@ -86,18 +86,20 @@ public class GameSceneTests
         Assert.Equal(_shownWalls, cave.GetCaveData().Count);
     }
 
-    [Fact]
-    public void CaveIsRebuiltWhenTheDataHasAnotherWallCount()
+    [Theory]
+    [InlineData(5, 5)]
+    [InlineData(3, 4)]
+    public void CaveIsRebuiltWhenTheDataHasAnotherWallCount(int _dataCount, int _shownWalls)
     {
         Cave cave = buildCave();
         cave.InitializeCave(6, 4);
 
         TileType[] wall = row(TileType.Normal, TileType.Hole, TileType.Normal, TileType.Normal, TileType.Normal);
-        cave.CompositionCave(Enumerable.Repeat(wall, 5).ToList());
+        cave.CompositionCave(Enumerable.Repeat(wall, _dataCount).ToList());
 
-        Assert.Equal(5, cave.GetCaveData().Count);
-        Assert.Equal(5, cave.GetCaveData()[4].Length);
-        Assert.False(cave.WallList[5].IsShow());
+        Assert.Equal(_shownWalls, cave.GetCaveData().Count);
+        Assert.Equal(wall, cave.GetCaveData()[_dataCount - 1]);
+        Assert.False(cave.WallList[_shownWalls].IsShow());
     }
 
     [Fact]

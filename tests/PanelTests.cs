@@ -45,7 +45,7 @@ public class PanelTests
     }
 
     [Fact]
-    public void WarningOpensOverAnyPanel()
+    public void WarningOpensOverAnyPanelAndStaysTrackedWhenThatOneCloses()
     {
         LoginPanelManager manager = buildLoginPanels();
         manager.OpenDataLoadingPanel();
@@ -54,6 +54,12 @@ public class PanelTests
         Scene.Run(0.5f);
 
         Assert.True(isIn(manager.Panel_DataLoading) && isIn(manager.Panel_Warning));
+        manager.Panel_DataLoading.Dismiss();
+        Scene.Run(0.5f);
+        Assert.True(manager.HasOpenedPanel());
+        manager.ClosePanel();
+        Scene.Run(0.5f);
+        Assert.False(isIn(manager.Panel_Warning) || manager.HasOpenedPanel());
     }
 
     [Fact]

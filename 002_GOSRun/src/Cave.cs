@@ -91,11 +91,11 @@ public class Cave : DispatcherObject
 
             // Rebuilds the ring to match the data, taking the row count from the first entry, so
             // _data must not be empty. If it holds more entries than WallList, the extra entries
-            // are ignored.
+            // are ignored; if fewer than 4, the walls beyond them stay normal.
             InitializeCave(_data.Count, _data[0].Length);
         }
 
-        for (int i = 0; i < m_wallCount; ++i)
+        for (int i = 0; i < m_wallCount && i < _data.Count; ++i)
         {
             WallList[i].CompositionWall(_data[i], _isClear);
         }

@@ -19,6 +19,9 @@ public class LoginPanelManager : DispatcherObject
 	private bool m_hasOpenedPanel;
 	
 	private BasePanel m_openedPanel;
+
+	// The panel that the warning opened over; it is tracked again once the warning closes.
+	private BasePanel m_coveredPanel;
 	
 	public override void Awake()
 	{
@@ -143,6 +146,11 @@ public class LoginPanelManager : DispatcherObject
 
 	private void openPanel(BasePanel _panel)
 	{
+		if(m_hasOpenedPanel && m_openedPanel != _panel)
+		{
+			m_coveredPanel = m_openedPanel;
+		}
+		
 		m_hasOpenedPanel = true;
 		m_openedPanel = _panel;
 		m_openedPanel.AddEventListener("close", onClosePanel);
@@ -155,14 +163,21 @@ public class LoginPanelManager : DispatcherObject
 	
 	private void onClosePanel(BaseEvent _event)
 	{
-		m_openedPanel.RemoveEventListener("close", onClosePanel);
+		BasePanel panel = _event.GetTarget().GetComponent<BasePanel>();
+		panel.RemoveEventListener("close", onClosePanel);
 		// The types that did not fire during this open are unhooked too, so a later open forwards each once.
 		foreach (string type in new[] { "opened", "update", "change", "confirm", "cancel" })
 		{
-			m_openedPanel.RemoveEventListener(type, onEvent);
+			panel.RemoveEventListener(type, onEvent);
 		}
 		
-		m_hasOpenedPanel = false;
+		// A panel stays open while the other of a warning and the panel under it is still shown.
+		if(panel == m_openedPanel)
+		{
+			m_openedPanel = m_coveredPanel;
+		}
+		m_hasOpenedPanel = m_coveredPanel != null;
+		m_coveredPanel = null;
 		DispatchEvent(new BaseEvent("close", gameObject));
 	}
 	
@@ -170,7 +185,7 @@ public class LoginPanelManager : DispatcherObject
 	{
 		// Each forwarded event type is unhooked after its first dispatch, so listeners get it at
 		// most once per open; openPanel hooks the types again on the next open.
-		m_openedPanel.RemoveEventListener(_event.GetEventType(), onEvent);
+		_event.GetTarget().GetComponent<BasePanel>().RemoveEventListener(_event.GetEventType(), onEvent);
 		DispatchEvent(_event);
 	}
 }
