@@ -81,4 +81,9 @@ public class UIRadioBtn : MonoBehaviour, IUIObject
     {
         m_delegates.Add(_delegate);
     }
+
+    public void RemoveValueChangedDelegate(EZValueChangedDelegate _delegate)
+    {
+        m_delegates.Remove(_delegate);
+    }
 }

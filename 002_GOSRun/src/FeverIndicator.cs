@@ -44,7 +44,7 @@ public class FeverIndicator : DispatcherObject {
      * @ brief   進行度バーを非表示にする
      */
     public void HideProgressBar() {
-        if (ProgressBar_Fever.gameObject.activeInHierarchy) {
+        if (ProgressBar_Fever.gameObject.activeSelf) {
             ProgressBar_Fever.gameObject.SetActive(false);
         }
     }

@@ -63,7 +63,7 @@ public class GUITextDelegator : BaseUIObject {
         base.SetVisible(_value);
         // The position is recomputed only on a real change of state, since an inactive text is not
         // kept in place.
-        if (TextObj.gameObject.activeInHierarchy != _value) {
+        if (TextObj.gameObject.activeSelf != _value) {
             TextObj.gameObject.SetActive(_value);
             updateGUITextPos();
         }

@@ -237,6 +237,8 @@ public class GachaMon : DispatcherObject
                     item.SetColor(new Color(1f, 1f, 1f, 0.25f));
                 }
 
+                // The loop already running restarts with the stars, so only one twinkles them.
+                iTween.Stop(Image_StarList[0].gameObject);
                 twinkleStars();
             }
         }
@@ -464,6 +466,7 @@ public class GachaMon : DispatcherObject
             itemPosTable.Add("islocal", true);
             itemPosTable.Add("time", duration);
             itemPosTable.Add("easetype", iTween.EaseType.linear);
+            itemPosTable.Add("oncompletetarget", this.gameObject);
             itemPosTable.Add("oncomplete",    "onCompleteMoveItem");
 
 

@@ -343,8 +343,8 @@ public class RuneImprovePanel : BasePanel
 				// A material whose grade has already set the chance to 1 gets no refine-level
 				// bonus. Otherwise each refine level above 1 adds 10% of the current chance; a
 				// level-3 material on a 0.4 chance gives 0.4 * 1.2 = 0.48. A level-0 material
-				// lowers it by 10%. Nothing caps the result at 1 here.
-				percent = percent * (1 + CORRECT_VALUE_FOR_TWO_DOWN_GRADE * (m_baseUserRuneInfo.RefineLevel - 1));
+				// lowers it by 10%. The result is capped at 1.
+				percent = Mathf.Min(1f, percent * (1 + CORRECT_VALUE_FOR_TWO_DOWN_GRADE * (m_baseUserRuneInfo.RefineLevel - 1)));
 			}
 
 			//// 강화율 증가 (보너스 성공 확률 증가)

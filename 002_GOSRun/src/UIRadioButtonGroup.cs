@@ -10,8 +10,8 @@ public class UIRadioButtonGroup : DispatcherObject
     }
 
     /// <summary>
-    /// Runs on every enable. It resets the selection to the first button and adds the value-changed
-    /// delegate again each time.
+    /// Runs on every enable. It resets the selection to the first button and hooks the value-changed
+    /// delegate once, however often the group is enabled.
     /// </summary>
     void OnEnable()
     {
@@ -103,6 +103,7 @@ public class UIRadioButtonGroup : DispatcherObject
                 {
                     UIRadioBtn radio     = this.RadioButtonList[i].GetComponent<UIRadioBtn>();
 
+                    radio.RemoveValueChangedDelegate(this.onChangeValue);
                     radio.AddValueChangedDelegate(this.onChangeValue);
                     radio.Value     = false;
                     if(i == 0)

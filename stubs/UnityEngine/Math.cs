@@ -164,6 +164,7 @@ namespace UnityEngine
         public static float Abs(float _value) => Math.Abs(_value);
         public static int Clamp(int _value, int _min, int _max) => Math.Max(_min, Math.Min(_max, _value));
         public static int Min(int _a, int _b) => Math.Min(_a, _b);
+        public static float Min(float _a, float _b) => Math.Min(_a, _b);
         public static float Sin(float _radians) => (float)Math.Sin(_radians);
         public static float Cos(float _radians) => (float)Math.Cos(_radians);
         public static float Tan(float _radians) => (float)Math.Tan(_radians);
