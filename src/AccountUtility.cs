@@ -148,9 +148,9 @@ public class AccountUtility {
 	public static string ConvertToSHA1Hash(string _origin) {
 		System.Text.StringBuilder resultBuilder = new System.Text.StringBuilder();
 		byte[] cryptoData;
-		SHA1 sHA1 = SHA1.Create();
+		SHA1 sha1 = SHA1.Create();
 		
-		cryptoData = sHA1.ComputeHash(System.Text.Encoding.Default.GetBytes(_origin));
+		cryptoData = sha1.ComputeHash(System.Text.Encoding.Default.GetBytes(_origin));
 		
 		for (int i = 0; i < cryptoData.Length; i++) {
 			resultBuilder.Append(cryptoData[i].ToString("x2"));

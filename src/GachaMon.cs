@@ -65,7 +65,7 @@ public class GachaMon : DispatcherObject
 	/// </summary>
 	private void Start()
 	{
-        initialze();
+        initialize();
 	}
 
 #endregion
@@ -104,7 +104,7 @@ public class GachaMon : DispatcherObject
     {
         if (m_isAnimation == false)
         {
-            // m_rotateItemIDList is created in initialze, so this needs Start to have run first.
+            // m_rotateItemIDList is created in initialize, so this needs Start to have run first.
             if (m_rotateItemIDList.Count > 0)
             {
                 m_rotateItemIDList.Clear();
@@ -162,9 +162,9 @@ public class GachaMon : DispatcherObject
 #region Private
 
 	/// <summary>
-	/// Initialze this instance.
+	/// Initializes this instance.
 	/// </summary>
-	private void initialze()
+	private void initialize()
 	{
         // Any SetQuality call made before Start is overwritten here with non-premium and a count
         // of 1.
@@ -206,12 +206,12 @@ public class GachaMon : DispatcherObject
         updateLine(false);
 	}
 
-    private void updateLine(bool _isGrap)
+    private void updateLine(bool _isGrab)
     {
         Vector2 lineDimensions  = Image_Line.pixelDimensions;
         Vector2 pixel           = Image_Line.lowerLeftPixel;
 
-        if (_isGrap == true)
+        if (_isGrab == true)
         {
             // The cord sprite sheet holds frames one width apart: normal idle at 0, premium idle
             // at 1×, normal grabbed at 2× and premium grabbed at 3×. For example, a 40 px frame
@@ -608,8 +608,8 @@ public class GachaMon : DispatcherObject
         hashTable2.Add("easetype",  iTween.EaseType.linear);
 
         // Whichever preview (item or rune) is active sinks back into the eye.
-        GameObject gameObject       = (Image_Rotate_Item.gameObject.activeInHierarchy == true) ? Image_Rotate_Item.gameObject : Image_Rotate_Rune.gameObject;
-        iTween.MoveTo(gameObject, hashTable2);
+        GameObject previewObject    = (Image_Rotate_Item.gameObject.activeInHierarchy == true) ? Image_Rotate_Item.gameObject : Image_Rotate_Rune.gameObject;
+        iTween.MoveTo(previewObject, hashTable2);
 
         Hashtable hashTable3        = new Hashtable();
 
@@ -728,17 +728,17 @@ public class GachaMon : DispatcherObject
             item.gameObject.SetActive(false);
         }
 
-        for (int _i = 0; _i < m_count; _i++)
+        for (int i = 0; i < m_count; i++)
         {
-            Vector3 slotPos = Image_ItemSlotList[_i].transform.position;
+            Vector3 slotPos = Image_ItemSlotList[i].transform.position;
             // Each shown slot's world z is lowered by 20. closeJawToStartAnimation resets the
             // local z to -0.5, so the offset does not build up across rounds.
             slotPos.z -= 20f;
-            Image_ItemSlotList[_i].transform.position = slotPos;
-            GUIText_ItemGradeList[_i].SetVisible(false);
+            Image_ItemSlotList[i].transform.position = slotPos;
+            GUIText_ItemGradeList[i].SetVisible(false);
 
             // 보상 확인창의 Text (+ 갯구) 처리.
-            ItemCategory itemCategory   = ItemUtility.GetItemCategoryByItemID(m_rewardInfoList[_i].RewardID);
+            ItemCategory itemCategory   = ItemUtility.GetItemCategoryByItemID(m_rewardInfoList[i].RewardID);
             string itemName = string.Empty;
             string itemString = string.Empty;
 
@@ -746,33 +746,33 @@ public class GachaMon : DispatcherObject
             {
                 case ItemCategory.Item:
                 {
-                    itemName = DBManager.Instance.GetItemInfoByID(m_rewardInfoList[_i].RewardID).Name;
+                    itemName = DBManager.Instance.GetItemInfoByID(m_rewardInfoList[i].RewardID).Name;
 
-                    switch (m_rewardInfoList[_i].RewardID)
+                    switch (m_rewardInfoList[i].RewardID)
                     {
                         case 10001:
                         {
                             // Counts may arrive negative, so the magnitude is shown. For example,
                             // -3 displays as "x3".
-                            itemString = itemName + " x" + Mathf.Abs(m_rewardInfoList[_i].Count);
+                            itemString = itemName + " x" + Mathf.Abs(m_rewardInfoList[i].Count);
                         }
                         break;
 
                         case 10002:
                         {
-                            itemString = itemName + " x" + Mathf.Abs(m_rewardInfoList[_i].Count);
+                            itemString = itemName + " x" + Mathf.Abs(m_rewardInfoList[i].Count);
                         }
                         break;
 
                         case 10003:
                         {
-                            itemString = itemName + " x" + Mathf.Abs(m_rewardInfoList[_i].Count);
+                            itemString = itemName + " x" + Mathf.Abs(m_rewardInfoList[i].Count);
                         }
                         break;
 
                         case 10004:
                         {
-                            itemString = itemName + " x" + Mathf.Abs(m_rewardInfoList[_i].Count);
+                            itemString = itemName + " x" + Mathf.Abs(m_rewardInfoList[i].Count);
 
                             // The notice depends on the user's current friend points, not on this
                             // reward. String 66 gets %v replaced with 30000.
@@ -785,10 +785,10 @@ public class GachaMon : DispatcherObject
 
                         default:
                         {
-                            itemString = itemName + " x" + Mathf.Abs(m_rewardInfoList[_i].Count);
+                            itemString = itemName + " x" + Mathf.Abs(m_rewardInfoList[i].Count);
 
                             // Above 99 held, string 65 is appended with %v set to 99.
-                            if (UserDataManager.Instance.GetItemCountByID(m_rewardInfoList[_i].RewardID) > 99)
+                            if (UserDataManager.Instance.GetItemCountByID(m_rewardInfoList[i].RewardID) > 99)
                             {
                                 itemString += DBManager.Instance.GetStringData(65).Replace("%v", 99.ToString());
                             }
@@ -800,10 +800,10 @@ public class GachaMon : DispatcherObject
                 
                 case ItemCategory.Rune:
                 {
-                    itemName = DBManager.Instance.GetRuneInfoByID(m_rewardInfoList[_i].RewardID).Name;
+                    itemName = DBManager.Instance.GetRuneInfoByID(m_rewardInfoList[i].RewardID).Name;
                     itemString = itemName;
 
-                    int rewardCount = m_rewardInfoList[_i].Count;
+                    int rewardCount = m_rewardInfoList[i].Count;
 
                     // A negative rune count marks a capped reward: the sign is flipped for display
                     // and the cap notice (string 65, %v = 99) is appended.
@@ -813,24 +813,24 @@ public class GachaMon : DispatcherObject
                         itemString += DBManager.Instance.GetStringData(65).Replace("%v", 99.ToString());
                     }
 
-                    Vector3 pos     = GUIText_ItemGradeList[_i].transform.localPosition;
+                    Vector3 pos     = GUIText_ItemGradeList[i].transform.localPosition;
                     // The grade text sits 5 units in front of its slot in local z.
-                    pos.z           = Image_ItemSlotList[_i].transform.localPosition.z - 5f;
-                    GUIText_ItemGradeList[_i].transform.localPosition   = pos;
+                    pos.z           = Image_ItemSlotList[i].transform.localPosition.z - 5f;
+                    GUIText_ItemGradeList[i].transform.localPosition   = pos;
 
-                    GUIText_ItemGradeList[_i].SetText(rewardCount.ToString());
-                    GUIText_ItemGradeList[_i].SetVisible(true);
+                    GUIText_ItemGradeList[i].SetText(rewardCount.ToString());
+                    GUIText_ItemGradeList[i].SetVisible(true);
                 }
                 break;
 
                 case ItemCategory.Cloth:
                 {
-                    itemName = DBManager.Instance.GetClothInfoByID(m_rewardInfoList[_i].RewardID).Name;
+                    itemName = DBManager.Instance.GetClothInfoByID(m_rewardInfoList[i].RewardID).Name;
                     // Cloth names put the count on a second line.
-                    itemString = itemName + "\nx" + Mathf.Abs(m_rewardInfoList[_i].Count);
+                    itemString = itemName + "\nx" + Mathf.Abs(m_rewardInfoList[i].Count);
 
                     // At refine grade 10 or more, string 67 is appended with %v set to 10.
-                    if (UserDataManager.Instance.GetUserClothInfoByClothID(m_rewardInfoList[_i].RewardID).RefineGrade >= 10)
+                    if (UserDataManager.Instance.GetUserClothInfoByClothID(m_rewardInfoList[i].RewardID).RefineGrade >= 10)
                     {
                         itemString += DBManager.Instance.GetStringData(67).Replace("%v", 10.ToString());
                     }
@@ -842,30 +842,30 @@ public class GachaMon : DispatcherObject
 
             if (effect != null)
             {
-                effect.transform.parent = Image_ItemSlotList[_i].transform;
+                effect.transform.parent = Image_ItemSlotList[i].transform;
                 effect.transform.localPosition  = new Vector3(0f, 0f, .5f);
             }
 
             // 보상품 타이틀 UI 위치 조절
-            Vector3 backgroundPos               = Image_DescBackgroundList[_i].transform.position;
+            Vector3 backgroundPos               = Image_DescBackgroundList[i].transform.position;
             backgroundPos.x                     = slotPos.x;
             // The name background goes under the moved slot at 0.75 × slot height, using the
             // slot's new z.
-            backgroundPos.y                     = slotPos.y - Image_ItemSlotList[_i].height * .75f;
+            backgroundPos.y                     = slotPos.y - Image_ItemSlotList[i].height * .75f;
             backgroundPos.z                     = slotPos.z;
-            Image_DescBackgroundList[_i].gameObject.SetActive(true);
-            Image_DescBackgroundList[_i].transform.position = backgroundPos;
+            Image_DescBackgroundList[i].gameObject.SetActive(true);
+            Image_DescBackgroundList[i].transform.position = backgroundPos;
 
             // 보상품 갯수 UI 위치 조절
-            Vector3 countPos                    = GUIText_ItemCountList[_i].transform.position;
+            Vector3 countPos                    = GUIText_ItemCountList[i].transform.position;
             countPos.x                          = backgroundPos.x;
             // Text is raised by 0.75 of its size over the background and placed 10 units nearer in
             // z.
-            countPos.y                          = backgroundPos.y + GUIText_ItemCountList[_i].GetSize() * .75f;
+            countPos.y                          = backgroundPos.y + GUIText_ItemCountList[i].GetSize() * .75f;
             countPos.z                          = backgroundPos.z - 10f;
-            GUIText_ItemCountList[_i].SetText(itemString);
-            GUIText_ItemCountList[_i].transform.position    = countPos;
-            GUIText_ItemCountList[_i].SetVisible(true);
+            GUIText_ItemCountList[i].SetText(itemString);
+            GUIText_ItemCountList[i].transform.position    = countPos;
+            GUIText_ItemCountList[i].SetVisible(true);
         }
 
         // Rewards stay on screen for 4 s before the jaw closes. Completion follows 0.25 s after
@@ -883,7 +883,7 @@ public class GachaMon : DispatcherObject
     }
 
     /// <summary>
-    /// Uns the pdate twinkle.
+    /// Updates the stars' alpha during a twinkle.
     /// </summary>
     /// <param name="_value">Value.</param>
     private void onUpdateTwinkle(float _value)
@@ -897,7 +897,7 @@ public class GachaMon : DispatcherObject
     }
 
     /// <summary>
-    /// Ons the complete twinkle in.
+    /// Fades the stars back down once they have twinkled in.
     /// </summary>
     private void onCompleteTwinkleIn()
     {

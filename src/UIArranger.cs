@@ -10,7 +10,7 @@ public class UIArranger
         throw new UnityException("Static");
     }
 
-    private static float    STANDART_WIDTH  = 800;
+    private static float    STANDARD_WIDTH  = 800;
 
     /// <summary>
     /// On screens wider than 800, the object is shifted outward by half the extra width. For
@@ -21,9 +21,9 @@ public class UIArranger
     {
         float width     = Screen.width;
 
-        if(width > UIArranger.STANDART_WIDTH)
+        if(width > UIArranger.STANDARD_WIDTH)
         {
-            float changed_value    = Mathf.Abs(width * -0.5f) - Mathf.Abs(UIArranger.STANDART_WIDTH * -0.5f);
+            float changed_value    = Mathf.Abs(width * -0.5f) - Mathf.Abs(UIArranger.STANDARD_WIDTH * -0.5f);
             Vector3 pos            = _obj.transform.localPosition;
 
             if(_isToLeft)

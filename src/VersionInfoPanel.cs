@@ -83,30 +83,30 @@ public class VersionInfoPanel : BasePanel
     private void onSelectedButtons(BaseEvent _event)
     {
         GameObject target   = _event.GetTarget();
-        string url_         = string.Empty;
+        string url          = string.Empty;
 
         if(target == this.Button_Apache_License.gameObject)
         {
-            url_    = VersionInfoPanel.APACHE_LICENSE_URL;
+            url    = VersionInfoPanel.APACHE_LICENSE_URL;
         }
         else if(target == this.Button_Soomla_License.gameObject)
         {
-            url_    = VersionInfoPanel.SOOMLA_LICENSE_URL;
+            url    = VersionInfoPanel.SOOMLA_LICENSE_URL;
         }
         else if(target == this.Button_Font_License.gameObject)
         {
-            url_    = VersionInfoPanel.FONT_LICENSE_URL;
+            url    = VersionInfoPanel.FONT_LICENSE_URL;
         }
 
         // An empty URL means the sender matched none of the buttons, so nothing opens.
-        if(url_ != string.Empty)
+        if(url != string.Empty)
         {
             // The list and the close button are disabled while the web view is open. They are
             // re-enabled only when the web view sends "close".
             this.disableUIs();
             this.Button_Close.SetEnable(false);
 
-            this.Panel_WebView.SetURL(url_);
+            this.Panel_WebView.SetURL(url);
             // The listener is added for each open and removed in onCloseWebViewPanel, so repeated
             // opens do not stack handlers.
             this.Panel_WebView.AddEventListener("close", this.onCloseWebViewPanel);
