@@ -115,7 +115,6 @@ public class AccountUtility {
 			}
 			
 			foreach (AccountRuneInfo runeInfo in _accountInfo.RuneInfoList) {
-				RuneGrade rune = runeInfo.Grade;
 				int subOptionID = 0;
 				float subOptionValue = 0.0f;
 				
@@ -124,7 +123,7 @@ public class AccountUtility {
 					subOptionValue = runeInfo.SubOptionList[0].Value;
 				}
 
-				UserDataManager.Instance.AddRune(runeInfo.RuneID, rune, runeInfo.RefineLevel, runeInfo.Seq, false, subOptionID, subOptionValue);
+				UserDataManager.Instance.AddRune(runeInfo.RuneID, runeInfo.Grade, runeInfo.RefineLevel, runeInfo.Seq, false, subOptionID, subOptionValue);
 
 				if (CharacterName.Invalid != runeInfo.CharName) {
 					UserDataManager.Instance.SetWearingRuneByCharacter(runeInfo.CharName, runeInfo.Seq);

@@ -44,10 +44,6 @@ public class Cave : DispatcherObject
         {
             if (i < m_wallCount)
             {
-                if (WallList[i].IsShow() == false)
-                {
-                }
-            
                 Wall wall = WallList[i];
 
                 wall.InitializeWall(_rowCount);

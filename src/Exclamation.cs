@@ -91,7 +91,7 @@ public class Exclamation : DispatcherObject {
         tweenParams.Add("from", 0);
         tweenParams.Add("to", 1);
         tweenParams.Add("time", BRING_IN_TIME);
-        tweenParams.Add("easeType", iTween.EaseType.easeInOutSine);
+        tweenParams.Add("easeType", EASE_BRING_IN);
         // iTween calls these by method name on this object, so renaming the handlers breaks the
         // sequence.
         tweenParams.Add("onupdate", "onUpdateBringIn");

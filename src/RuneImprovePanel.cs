@@ -427,8 +427,7 @@ public class RuneImprovePanel : BasePanel
 			// 골드 부족함
 			else
 			{
-				string eventStr = "shortage gold";
-				DispatchEvent(new ShortageEvent(eventStr, "rune", gameObject));
+				DispatchEvent(new ShortageEvent("shortage gold", "rune", gameObject));
 			}
 		}
 	}
